@@ -8,7 +8,7 @@ namespace Science_02
         /// Distances are divided by this in km, so orbital distances must be in kilometres for
         /// light times to come out in seconds.
         /// </summary>
-        const double speed_of_light = 299794.580;// km/s
+        const double speed_of_light = 299792.458;// km/s
         public static double PowerOf(double number, int power) { return number * Math.Pow(10, power); }
         /// <summary>
         /// Accepts "5.97e+24" or "5.97^24", both giving 5.97 × 10^24. Any other text throws,
@@ -28,7 +28,7 @@ namespace Science_02
         /// </summary>
         public static string GetLightDistance(double distance)
         {
-            // For example, 384400 km / 299794.58 km/s is about 1.2822 s, which gives "1 Seconds,
+            // For example, 384400 km / 299792.458 km/s is about 1.2822 s, which gives "1 Seconds,
             // 282 Milliseconds".
             var span = TimeSpan.FromSeconds(DistanceInLightSeconds(distance));
             var current = Console.ForegroundColor;
@@ -43,8 +43,7 @@ namespace Science_02
             }
             if (span.Hours > 0)
             {
-                // A separator is added only when the part just before it was written. Skipped
-                // middle parts, such as days with zero hours, leave the text without a comma.
+                // A separator is added whenever any earlier part was written.
                 if (span.Days > 0) { result += $", "; }
                 Console.ForegroundColor = colour;
                 result += $"{span.Hours}";
@@ -53,7 +52,7 @@ namespace Science_02
             }
             if (span.Minutes > 0)
             {
-                if (span.Hours > 0) { result += $", "; }
+                if (span.Days > 0 || span.Hours > 0) { result += $", "; }
                 Console.ForegroundColor = colour;
                 result += $"{span.Minutes}";
                 Console.ForegroundColor = current;
@@ -61,7 +60,7 @@ namespace Science_02
             }
             if (span.Seconds > 0)
             {
-                if (span.Minutes > 0) { result += $", "; }
+                if (span.Days > 0 || span.Hours > 0 || span.Minutes > 0) { result += $", "; }
                 Console.ForegroundColor = colour;
                 result += $"{span.Seconds}";
                 Console.ForegroundColor = current;
@@ -71,7 +70,7 @@ namespace Science_02
             // cluttered. A value under one millisecond gives an empty string.
             if(span.Minutes == 0 && span.Milliseconds > 0)
             {
-                if (span.Seconds > 0) { result += $", "; }
+                if (span.Days > 0 || span.Hours > 0 || span.Seconds > 0) { result += $", "; }
                 Console.ForegroundColor = colour;
                 result += $"{span.Milliseconds}";
                 Console.ForegroundColor = current;
@@ -107,7 +106,7 @@ namespace Science_02
             }
             if (span.Minutes > 0)
             {
-                if (span.Hours > 0) { Console.Write($", "); }
+                if (span.Days > 0 || span.Hours > 0) { Console.Write($", "); }
                 Console.ForegroundColor = colour;
                 Console.Write($"{span.Minutes}");
                 Console.ForegroundColor = current;
@@ -115,7 +114,7 @@ namespace Science_02
             }
             if (span.Seconds > 0)
             {
-                if (span.Minutes > 0) { Console.Write($", "); }
+                if (span.Days > 0 || span.Hours > 0 || span.Minutes > 0) { Console.Write($", "); }
                 Console.ForegroundColor = colour;
                 Console.Write($"{span.Seconds}");
                 Console.ForegroundColor = current;
@@ -123,9 +122,7 @@ namespace Science_02
             }
             if (span.Minutes == 0 && span.Milliseconds > 0)
             {
-                // Unlike the builder above, this checks hours too. Minutes is always zero inside
-                // this block, so that test never adds a comma.
-                if (span.Seconds > 0 || span.Minutes > 0 || span.Hours > 0) { Console.Write($", "); }
+                if (span.Days > 0 || span.Hours > 0 || span.Seconds > 0) { Console.Write($", "); }
                 Console.ForegroundColor = colour;
                 Console.Write($"{span.Milliseconds}");
                 Console.ForegroundColor = current;

@@ -161,7 +161,7 @@ namespace Science_02
             {
                 Console.Write(character);
             }
-            Console.SetCursorPosition(0, Console.CursorTop + 1);
+            Console.Write("\n");
         }
     }
 }
