@@ -27,10 +27,10 @@ namespace Science_02.Tests
         }";
 
         /// <summary>
-        /// Runs Main and returns what it threw and the lines it wrote. With no console input the
+        /// Runs Main and returns what it threw and the report it wrote. With no console input the
         /// closing Console.ReadKey throws InvalidOperationException once the report is written.
         /// </summary>
-        static (Exception error, string[] lines) Run(params string[] args)
+        static (Exception error, string report) Run(params string[] args)
         {
             var console = Console.Out;
             var output = new StringWriter();
@@ -38,7 +38,7 @@ namespace Science_02.Tests
             try
             {
                 var error = Assert.Throws<TargetInvocationException>(() => typeof(Star).Assembly.EntryPoint.Invoke(null, new object[] { args }));
-                return (error.InnerException, output.ToString().Split('\n'));
+                return (error.InnerException, output.ToString());
             }
             finally
             {
@@ -46,7 +46,7 @@ namespace Science_02.Tests
             }
         }
 
-        static (Exception error, string[] lines) RunIn(string directory)
+        static (Exception error, string report) RunIn(string directory)
         {
             var current = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(directory);
@@ -65,8 +65,9 @@ namespace Science_02.Tests
         {
             var path = Path.GetTempFileName();
             File.WriteAllText(path, system_json);
-            var (error, lines) = Run(path);
+            var (error, report) = Run(path);
             File.Delete(path);
+            var lines = report.Split('\n');
 
             Assert.IsType<InvalidOperationException>(error);
             Assert.Contains("System: Test", lines);
@@ -86,7 +87,6 @@ namespace Science_02.Tests
             Assert.Contains("\t\tLight Distance to star (min): 8 Minutes, 17 Seconds", lines);
             Assert.Contains("\t\tLight Distance to star (max): 8 Minutes, 20 Seconds", lines);
             // Each rule stands on its own line, just before the body's name.
-            var report = string.Join("\n", lines);
             Assert.Matches("\n=*\n\tName: Rocky\n", report);
             Assert.Matches("\n=*\n\tName: Icy\n", report);
             Assert.Matches("\n-*\n\t\tName: Luna\n", report);
@@ -106,7 +106,8 @@ namespace Science_02.Tests
         [Fact]
         public void Without_argument_reports_the_shipped_solar_system()
         {
-            var (error, lines) = RunIn(Path.Combine(AppContext.BaseDirectory, "../../../../src"));
+            var (error, report) = RunIn(Path.Combine(AppContext.BaseDirectory, "../../../../src"));
+            var lines = report.Split('\n');
 
             Assert.IsType<InvalidOperationException>(error);
             Assert.Contains("Name: Sun", lines);
