@@ -9,14 +9,14 @@ namespace Science_02
         static void Main(string[] args)
         {
             Star star = new Star();
-            var filename1 = "../../../sol.json";
-            var filename2 = "sol.json";
+            var project_filename = "../../../sol.json";
+            var local_filename = "sol.json";
             var filepath = "";
             // The lookup order is the first argument if that file exists, then the project folder
             // path used when run from bin/Debug/netcoreapp, then the working directory.
             if(args.Length > 0 && File.Exists(args[0])) { filepath = args[0];}
-            else if (File.Exists(filename1)) { filepath = filename1; }
-            else if (File.Exists(filename2)) { filepath = filename2; }
+            else if (File.Exists(project_filename)) { filepath = project_filename; }
+            else if (File.Exists(local_filename)) { filepath = local_filename; }
             else { throw new Exception("Default source [sol.json] file not found!"); }
 
             using (StreamReader r = new StreamReader(filepath))
