@@ -13,7 +13,7 @@ namespace Science_02
             var local_filename = "sol.json";
             var filepath = "";
             // The lookup order is the first argument if that file exists, then the project folder
-            // path used when run from bin/Debug/netcoreapp, then the working directory.
+            // path used when run from bin/Debug/net10.0, then the working directory.
             if(args.Length > 0 && File.Exists(args[0])) { filepath = args[0];}
             else if (File.Exists(project_filename)) { filepath = project_filename; }
             else if (File.Exists(local_filename)) { filepath = local_filename; }
