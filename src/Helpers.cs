@@ -142,11 +142,11 @@ namespace Science_02
             var radius = Helpers.PowerOf((diameter / 1000) / 2, 6);
             var force = CalculateForce(mass, radius);
             // A unit test mass of 1 makes the force equal the acceleration.
-            var accel = CalculateAccelleration(force, 1);
+            var accel = CalculateAcceleration(force, 1);
             return accel;
         }
 
-        static double CalculateAccelleration(double force, double mass)
+        static double CalculateAcceleration(double force, double mass)
         {
             return force / mass;
         }
